@@ -1,0 +1,70 @@
+using System;
+using System.IO;
+using System.Xml.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+
+
+/// <summary>
+/// 오브젝트를 스트링으로 변환하는 직렬화 클래스.
+/// </summary>
+public class Serializer
+{
+	/// <summary>
+	/// class > ishortstring
+	/// </summary>
+	public static string ObjectToStringSerialize(object obj)
+	{
+		using (MemoryStream memoryStream = new MemoryStream())
+		{
+			BinaryFormatter binaryFormatter = new BinaryFormatter();
+			binaryFormatter.Serialize(memoryStream, obj);
+			memoryStream.Flush();
+			memoryStream.Position = 0;
+
+			return Convert.ToBase64String(memoryStream.ToArray());
+		}
+	}
+
+	public static byte[] ObjectToByteArraySerialize(object obj)
+	{
+		using (MemoryStream memoryStream = new MemoryStream())
+		{
+			BinaryFormatter binaryFormatter = new BinaryFormatter();
+			binaryFormatter.Serialize(memoryStream, obj);
+			memoryStream.Flush();
+			memoryStream.Position = 0;
+
+			return memoryStream.ToArray();
+		}
+	}
+	/// <summary>
+	/// ishortstring > class
+	/// </summary>
+	public static T Deserialize<T>(string xmlText)
+	{
+		if (xmlText != null && xmlText != string.Empty)
+		{   
+			byte[] dataBytes = System.Convert.FromBase64String(xmlText);
+
+			using (MemoryStream memoryStream = new MemoryStream(dataBytes))
+			{
+				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				memoryStream.Seek(0, SeekOrigin.Begin);
+
+				return (T)binaryFormatter.Deserialize(memoryStream);
+			}
+		}
+		return default(T);
+	}
+
+	public static T Deserialize<T>(byte[] byteData)
+	{
+		using (MemoryStream memoryStream = new MemoryStream(byteData))
+		{
+			BinaryFormatter binaryFormatter = new BinaryFormatter();
+			memoryStream.Seek(0, SeekOrigin.Begin);
+
+			return (T)binaryFormatter.Deserialize(memoryStream);
+		}
+	}
+}
