@@ -18,6 +18,12 @@ public class ColorButtonUI : MonoBehaviour {
 
     // Red버튼 : 빨간색,  Blue버튼 : 파란색,  Yellow버튼 : 노란색
 
+    void Start()
+    {
+        PlayerS = FindObjectOfType<PlayerState>();
+        PlayerM = FindObjectOfType<PlayerMove>();
+    }
+
     public void ColorChange()
     {
         if (Red_Button)
