@@ -101,7 +101,7 @@ namespace UnityEngine
     }
 
     // Keeps the parameters set on it; it plays no states, so the current state's hash is 0.
-    public class Animator : Behaviour
+    public class Animator : Component
     {
         private readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
 
@@ -200,7 +200,7 @@ namespace UnityEngine
         public Vector2 velocity;
     }
 
-    public class Camera : Behaviour
+    public class Camera : Component
     {
         public float fieldOfView = 60;
         public float orthographicSize = 5;
@@ -210,7 +210,7 @@ namespace UnityEngine
     {
     }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public AudioClip clip;
         public bool loop;

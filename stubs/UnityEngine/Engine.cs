@@ -195,10 +195,6 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
-    {
-    }
-
     public class Transform : Component
     {
         public Vector3 localPosition;
@@ -236,7 +232,7 @@ namespace UnityEngine
     {
     }
 
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal bool bAwoken;
         internal bool bStarted;
@@ -420,6 +416,7 @@ namespace UnityEngine
                     foreach (MonoBehaviour b in World.Objects.ToList().Where(g => g.activeInHierarchy)
                         .SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
                     {
+                        // Start runs once, before the script's first FixedUpdate and Update.
                         if (b.bDestroyed || !b.gameObject.activeInHierarchy || (message == "Start") == b.bStarted)
                         {
                             continue;

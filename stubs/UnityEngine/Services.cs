@@ -88,7 +88,7 @@ namespace UnityEngine
         // The upper bound is excluded.
         public static int Range(int min, int max)
         {
-            return max <= min ? min : generator.Next(min, max);
+            return generator.Next(min, max);
         }
 
         // The upper bound is included.
@@ -222,10 +222,6 @@ namespace UnityEngine.SceneManagement
         public string name;
     }
 
-    public class AsyncOperation
-    {
-    }
-
     // Records the scene asked for; the stand-in has no scene files to load.
     public static class SceneManager
     {
@@ -236,10 +232,9 @@ namespace UnityEngine.SceneManagement
             active.name = sceneName;
         }
 
-        public static AsyncOperation LoadSceneAsync(string sceneName)
+        public static void LoadSceneAsync(string sceneName)
         {
             LoadScene(sceneName);
-            return new AsyncOperation();
         }
 
         public static Scene GetActiveScene()
