@@ -45,9 +45,10 @@ namespace UnityEngine
         {
             foreach (GameObject g in World.Objects.ToList())
             {
-                if (g.activeInHierarchy && g.GetComponent<T>() != null)
+                T found = g.GetComponent<T>();
+                if (g.activeInHierarchy && found != null)
                 {
-                    return g.GetComponent<T>();
+                    return found;
                 }
             }
             return default(T);
@@ -70,7 +71,8 @@ namespace UnityEngine
             return copy;
         }
 
-        // The object goes once the delay has passed, at the end of that frame.
+        // The GameObject goes once the delay has passed, at the end of that frame (the game destroys
+        // only GameObjects).
         public static void Destroy(Object obj, float t = 0)
         {
             World.Destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
@@ -352,32 +354,24 @@ namespace UnityEngine
         public static readonly List<Routine> Invokes = new List<Routine>();
         public static readonly List<KeyValuePair<Object, float>> Destroys = new List<KeyValuePair<Object, float>>();
 
-        public static void Remove(Object obj)
+        // OnDestroy for the object's own scripts; its children go the same way.
+        public static void Remove(GameObject g)
         {
-            if (obj.bDestroyed)
+            if (g.bDestroyed)
             {
                 return;
             }
-            GameObject g = obj as GameObject ?? ((Component)obj).gameObject;
-            List<MonoBehaviour> gone = obj is GameObject ? GameObject.Behaviours(g) : new List<MonoBehaviour> { obj as MonoBehaviour };
-            foreach (MonoBehaviour b in gone.Where(b => b != null && b.bAwoken))
+            foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(b => b.bAwoken).ToList())
             {
                 b.Call("OnDestroy", null);
             }
-            if (obj is GameObject)
+            foreach (Transform c in g.transform.children.ToList())
             {
-                foreach (Transform c in g.transform.children.ToList())
-                {
-                    Remove(c.gameObject);
-                }
-                g.components.ForEach(c => c.bDestroyed = true);
-                Objects.Remove(g);
+                Remove(c.gameObject);
             }
-            else
-            {
-                g.components.Remove((Component)obj);
-            }
-            obj.bDestroyed = true;
+            g.components.ForEach(c => c.bDestroyed = true);
+            g.bDestroyed = true;
+            Objects.Remove(g);
             Routines.RemoveAll(r => r.owner.bDestroyed);
             Invokes.RemoveAll(r => r.owner.bDestroyed);
         }
@@ -440,7 +434,7 @@ namespace UnityEngine
                 foreach (KeyValuePair<Object, float> d in World.Destroys.Where(d => d.Value <= Time.time).ToList())
                 {
                     World.Destroys.Remove(d);
-                    World.Remove(d.Key);
+                    World.Remove((GameObject)d.Key);
                 }
                 Input.Clear(false);
             }
