@@ -437,6 +437,8 @@ public class Boss2_Skill : MonoBehaviour
     // 무지개빔을 쏘는 함수
     public void RainbowBeamEffSetActive()
     {
+        if (IsDeath)
+            return;
         RainbowBeam.Play();
         bIsBreakGround = true;
         m_BeamMove = true;

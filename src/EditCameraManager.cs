@@ -33,8 +33,8 @@ public class EditCameraManager : MonoBehaviour {
             t.localPosition = t.localPosition + new Vector3(0, -2, 0);
         }
         fzPostion = Input.GetAxis("Mouse ScrollWheel");
-        // Wheel up gives a positive axis, which shrinks orthographicSize and zooms in. Nothing
-        // clamps it, so a size of 0.1 minus 0.1 times 15 goes negative.
-        c.orthographicSize -= fzPostion * 15f;
+        // Wheel up gives a positive axis, which shrinks orthographicSize and zooms in, down to
+        // a size of 1.
+        c.orthographicSize = Mathf.Max(c.orthographicSize - fzPostion * 15f, 1f);
     }
 }

@@ -48,8 +48,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
     // 자연스럽게 정보창 생성
     IEnumerator Animation(float _Time)
     {
-        // Grows the scale 0.05 per step to full size; real-time waits keep it running while
-        // timeScale is 0.
+        // Grows the scale 0.05 per step, then sets full size; real-time waits keep it running
+        // while timeScale is 0.
         if (_Time < 1.0f)
         {
             t.localScale = new Vector3(_Time, _Time, _Time);
@@ -57,7 +57,10 @@ public class Stage_Tutorial_Info : MonoBehaviour
             yield return new WaitForSecondsRealtime(0.005f);
             StartCoroutine("Animation", _Time);
         }
-
+        else
+        {
+            t.localScale = new Vector3(1, 1, 1);
+        }
     }
 
 
@@ -99,8 +102,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                             }
                         }
                         // 다음단계 저장기능
-                        PlayerPrefs.SetInt("StageInfoProgress", 1);
-                        GameInfo.savedata.StageInfoProgress = 1;
+                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 1));
+                        GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 1);
                         break;
 
                     case 4:
@@ -115,8 +118,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                                 Info_Num = 16;
                             }
                         }
-                        PlayerPrefs.SetInt("StageInfoProgress", 2);
-                        GameInfo.savedata.StageInfoProgress = 2;
+                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 2));
+                        GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 2);
 
                         break;
 
@@ -133,8 +136,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                                 Info_Num = 17;
                             }
                         }
-                        PlayerPrefs.SetInt("StageInfoProgress", 3);
-                        GameInfo.savedata.StageInfoProgress = 3;
+                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 3));
+                        GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 3);
                         break;
                 }
                 break;
@@ -155,8 +158,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                                 Info_Num = 18;
                             }
                         }
-                        PlayerPrefs.SetInt("StageInfoProgress", 4);
-                        GameInfo.savedata.StageInfoProgress = 4;
+                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 4));
+                        GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 4);
                         break;
 
                     case 19:
@@ -172,8 +175,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                             }
                         }
 
-                        PlayerPrefs.SetInt("StageInfoProgress", 5);
-                        GameInfo.savedata.StageInfoProgress = 5;
+                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 5));
+                        GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 5);
                         break;
                 }
                 break;
@@ -195,8 +198,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                             }
                         }
 
-                        PlayerPrefs.SetInt("StageInfoProgress", 6);
-                        GameInfo.savedata.StageInfoProgress = 6;
+                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 6));
+                        GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 6);
                         break;
                 }
                 break;

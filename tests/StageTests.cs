@@ -56,6 +56,14 @@ public class StageTests : Scene
         Assert.False(info.gameObject.activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(1, GameInfo.savedata.StageInfoProgress);
+
+        // Replaying the first stage keeps later progress.
+        Host.NewScene();
+        GameInfo.savedata.StageInfoProgress = 3;
+        PlayerPrefs.SetInt("StageInfoProgress", 3);
+        MakeInfo(1, 1);
+        Assert.Equal(3, GameInfo.savedata.StageInfoProgress);
+        Assert.Equal(3, PlayerPrefs.GetInt("StageInfoProgress"));
     }
 
     [Fact]

@@ -76,6 +76,19 @@ namespace UnityEngine
         }
     }
 
+    public static class Mathf
+    {
+        public static int Max(int a, int b)
+        {
+            return Math.Max(a, b);
+        }
+
+        public static float Max(float a, float b)
+        {
+            return Math.Max(a, b);
+        }
+    }
+
     public static class Random
     {
         private static System.Random generator = new System.Random();
