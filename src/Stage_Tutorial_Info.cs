@@ -102,8 +102,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                             }
                         }
                         // 다음단계 저장기능
-                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 1));
                         GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 1);
+                        PlayerPrefs.SetInt("StageInfoProgress", GameInfo.savedata.StageInfoProgress);
                         break;
 
                     case 4:
@@ -118,8 +118,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                                 Info_Num = 16;
                             }
                         }
-                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 2));
                         GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 2);
+                        PlayerPrefs.SetInt("StageInfoProgress", GameInfo.savedata.StageInfoProgress);
 
                         break;
 
@@ -136,8 +136,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                                 Info_Num = 17;
                             }
                         }
-                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 3));
                         GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 3);
+                        PlayerPrefs.SetInt("StageInfoProgress", GameInfo.savedata.StageInfoProgress);
                         break;
                 }
                 break;
@@ -158,8 +158,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                                 Info_Num = 18;
                             }
                         }
-                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 4));
                         GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 4);
+                        PlayerPrefs.SetInt("StageInfoProgress", GameInfo.savedata.StageInfoProgress);
                         break;
 
                     case 19:
@@ -175,8 +175,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                             }
                         }
 
-                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 5));
                         GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 5);
+                        PlayerPrefs.SetInt("StageInfoProgress", GameInfo.savedata.StageInfoProgress);
                         break;
                 }
                 break;
@@ -198,8 +198,8 @@ public class Stage_Tutorial_Info : MonoBehaviour
                             }
                         }
 
-                        PlayerPrefs.SetInt("StageInfoProgress", Mathf.Max(GameInfo.savedata.StageInfoProgress, 6));
                         GameInfo.savedata.StageInfoProgress = Mathf.Max(GameInfo.savedata.StageInfoProgress, 6);
+                        PlayerPrefs.SetInt("StageInfoProgress", GameInfo.savedata.StageInfoProgress);
                         break;
                 }
                 break;
