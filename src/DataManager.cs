@@ -58,6 +58,6 @@ public class DataManager : MonoBehaviour
         Screen.SetResolution(1920, 1080, true);
 
         // 화면 슬립 비활성화
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 }

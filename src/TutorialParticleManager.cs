@@ -26,7 +26,7 @@ public class TutorialParticleManager : MonoBehaviour
 		if (ParticleIndex > 3) {
 			ParticleIndex = Random.Range (0, 2);
 		}
-		GameObject Temp = (GameObject)Instantiate (PixelParticlePrefap [ParticleIndex]);
+		GameObject Temp = Instantiate (PixelParticlePrefap [ParticleIndex]);
 		Temp.transform.localPosition = vPos - new Vector3(0,0.125f,0);
 		Destroy (Temp, 1f);
 	}

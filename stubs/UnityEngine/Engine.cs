@@ -55,9 +55,9 @@ namespace UnityEngine
         }
 
         // Clones a GameObject with its components, at the root of the scene.
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject source = (GameObject)original;
+            GameObject source = original as GameObject;
             GameObject copy = new GameObject(source.name + "(Clone)");
             copy.SetActive(false);
             copy.tag = source.tag;
@@ -68,7 +68,7 @@ namespace UnityEngine
                 copy.Attach(c.CloneFor(copy));
             }
             copy.SetActive(source.activeSelf);
-            return copy;
+            return copy as T;
         }
 
         // The GameObject goes once the delay has passed, at the end of that frame (the game destroys
