@@ -241,11 +241,9 @@ public class Boss2_Skill : MonoBehaviour
     {
         if (IsDeath)
             return;
-        int rnd = UnityEngine.Random.Range(0, 3);
-
         string s = string.Empty;
 
-        switch (rnd)
+        switch (UnityEngine.Random.Range(0, 3))
         {
             case 0:
                 FireEff[0].SetActive(true);
@@ -321,11 +319,9 @@ public class Boss2_Skill : MonoBehaviour
     // 꼬리찌르기
     public void TailStab()
     {
-        int check = UnityEngine.Random.Range(0, 3);
-
         string s = string.Empty;
 
-        switch (check)
+        switch (UnityEngine.Random.Range(0, 3))
         {
             case 0:
                 Tail_anim.SetTrigger("tStab_Blue");

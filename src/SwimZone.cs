@@ -44,8 +44,7 @@ public class SwimZone : MonoBehaviour
 
     ResetWaterAnim ();
 
-    float Time = Random.Range (0.3f, 1.0f);
-    Invoke ("WaterChange", Time);
+    Invoke ("WaterChange", Random.Range (0.3f, 1.0f));
   }
 
   //애니메이션 초기화
@@ -64,19 +63,17 @@ public class SwimZone : MonoBehaviour
   {
     Anim.SetBool ("Original", false);
 
-    int Random_1 = Random.Range (1, 4);
-    switch (Random_1) 
+    switch (Random.Range (1, 4)) 
     {
-    case 1	:	{float Time = Random.Range (0.3f, 0.8f);		Invoke ("MazWater", Time);		break;}	//보라물	
-    case 2	:	{float Time = Random.Range (0.3f, 0.8f);		Invoke ("CyanWater", Time);		break;}	//청록물
-    case 3	:	{float Time = Random.Range (0.3f, 0.8f);		Invoke ("YellowWater", Time);	break;}	//노란물
+    case 1	:	Invoke ("MazWater", Random.Range (0.3f, 0.8f));		break;	//보라물	
+    case 2	:	Invoke ("CyanWater", Random.Range (0.3f, 0.8f));		break;	//청록물
+    case 3	:	Invoke ("YellowWater", Random.Range (0.3f, 0.8f));	break;	//노란물
     }
   }
 
   void MazWater()
   {
-    int Random_2 = Random.Range (1, 3);
-    switch (Random_2) 
+    switch (Random.Range (1, 3)) 
     {
     case 1	:	Anim.SetBool ("Maz1", true);		break;
     case 2	:	Anim.SetBool ("Maz2", true);		break;
@@ -84,8 +81,7 @@ public class SwimZone : MonoBehaviour
   }
   void CyanWater()
   {
-    int Random_2 = Random.Range (1, 3);
-    switch (Random_2) 
+    switch (Random.Range (1, 3)) 
     {
     case 1	:	Anim.SetBool ("Cyan1", true);		break;
     case 2	:	Anim.SetBool ("Cyan2", true);		break;
@@ -93,8 +89,7 @@ public class SwimZone : MonoBehaviour
   }
   void YellowWater()
   {
-    int Random_2 = Random.Range (1, 3);
-    switch (Random_2) 
+    switch (Random.Range (1, 3)) 
     {
     case 1	:	Anim.SetBool ("Yellow1", true);		break;
     case 2	:	Anim.SetBool ("Yellow2", true);		break;
@@ -120,8 +115,7 @@ public class SwimZone : MonoBehaviour
   public void RedWaterOn()
   {
     bRedWaterSwitch = true;
-    float Time = Random.Range (0.3f, 1.0f);
-    Invoke ("OriginalWater", Time);
+    Invoke ("OriginalWater", Random.Range (0.3f, 1.0f));
 
     if (PlayerS.bProtect) 
     {
@@ -138,8 +132,7 @@ public class SwimZone : MonoBehaviour
   public void BlueWaterOn()
   {
     bBlueWaterSwitch = true;
-    float Time = Random.Range (0.3f, 1.0f);
-    Invoke ("OriginalWater", Time);
+    Invoke ("OriginalWater", Random.Range (0.3f, 1.0f));
 
     if (PlayerS.bProtect) 
     {
@@ -156,8 +149,7 @@ public class SwimZone : MonoBehaviour
   public void YellowWaterOn()
   {
     bYellowWaterSwitch = true;
-    float Time = Random.Range (0.3f, 1.0f);
-    Invoke ("OriginalWater", Time);
+    Invoke ("OriginalWater", Random.Range (0.3f, 1.0f));
 
     if (PlayerS.bProtect) 
     {
