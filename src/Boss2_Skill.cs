@@ -12,7 +12,7 @@ public class Boss2_Skill : MonoBehaviour
     [HideInInspector]
     public bool IsDeath;
 
-    private float FlickerTIme;
+    private float FlickerTime;
 
     public float Boss_HP = 150;
 
@@ -120,7 +120,7 @@ public class Boss2_Skill : MonoBehaviour
         }
 
         // The beam moves each frame only while m_BeamMove is set by one of the beam attacks.
-        BraethBeam();
+        BreathBeam();
         BossHpSlider.value = Boss_HP;
         Flicker();
     }
@@ -161,7 +161,7 @@ public class Boss2_Skill : MonoBehaviour
      B : Attack
      V : RainbowBeam
      C : Debuff
-     X : TailStabl
+     X : TailStab
      Z : TailBeam
      */
     // 보스가 등장하는 게임 오브젝트를 활성화 시킨다.
@@ -290,7 +290,7 @@ public class Boss2_Skill : MonoBehaviour
     /// second and the beam resets to (-8, -10) and stops. At 15 units a second, starting from -8,
     /// the sweep lasts about 2.8 seconds.
     /// </summary>
-    void BraethBeam()
+    void BreathBeam()
     {
         if (m_BeamMove)
         {
@@ -353,7 +353,7 @@ public class Boss2_Skill : MonoBehaviour
     {
         Boss_HP -= 1;
         // Restarts the flicker clock so the sprite shows red for the next 0.1 seconds.
-        FlickerTIme = 0;
+        FlickerTime = 0;
     }
 
     // Animation Event 부분에 붙여놨음.
@@ -445,8 +445,8 @@ public class Boss2_Skill : MonoBehaviour
     void Flicker()
     {
         // Red for 0.1 seconds after a hit, white otherwise.
-        FlickerTIme += Time.deltaTime;
-        if (FlickerTIme > 0.1f)
+        FlickerTime += Time.deltaTime;
+        if (FlickerTime > 0.1f)
         {
             Spr.color = Color.white;
         }

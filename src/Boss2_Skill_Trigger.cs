@@ -11,7 +11,7 @@ public class Boss2_Skill_Trigger : MonoBehaviour
 
     // DB List
     //  N : BallAttack,  B : Attack,      V : RainbowBeam,
-    //  C : Debuff,      X : TailStabl,   Z : TailBeam
+    //  C : Debuff,      X : TailStab,    Z : TailBeam
     public bool TailBeam;
     public bool TailStab;
     public bool Debuff;

@@ -21,8 +21,7 @@ public class DataManager : MonoBehaviour
         GameInfo.savedata.ColorGem = PlayerPrefs.GetInt("ColorGem", 0);
         GameInfo.savedata.STAR = PlayerPrefs.GetInt("STAR", 0);
         GameInfo.savedata.CurSuccessStage = PlayerPrefs.GetInt("CurSuccessStage", 1);
-        // The key is HandMode, while the field is named HanMode.
-        GameInfo.savedata.HanMode = PlayerPrefs.GetString("HandMode", "RightHand");
+        GameInfo.savedata.HandMode = PlayerPrefs.GetString("HandMode", "RightHand");
         GameInfo.savedata.Language = PlayerPrefs.GetString("Language", "English");
         GameInfo.savedata.Sound = PlayerPrefs.GetString("Sound", "On");
 
@@ -44,9 +43,9 @@ public class DataManager : MonoBehaviour
                 for (int k = 0; k < 3; k++)
                 {
                     // Three achievements per stage, keyed as theme-stage-indexAchieve.
-                    string Achivekey = i + "-" + j + "-" + k + "Achieve";
+                    string achieveKey = i + "-" + j + "-" + k + "Achieve";
                     // 저장된 업적 불러오기
-                    GameInfo.savedata.Achieve[i, j - 1, k] = PlayerPrefs.GetInt(Achivekey, 0);
+                    GameInfo.savedata.Achieve[i, j - 1, k] = PlayerPrefs.GetInt(achieveKey, 0);
                 }
             }
         }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class EditCameraManager : MonoBehaviour {
     Transform t;
     Camera c;
-    float fzPostion;
+    float fScrollWheel;
 
 	// Use this for initialization
 	void Start () {
@@ -32,9 +32,9 @@ public class EditCameraManager : MonoBehaviour {
         {
             t.localPosition = t.localPosition + new Vector3(0, -2, 0);
         }
-        fzPostion = Input.GetAxis("Mouse ScrollWheel");
+        fScrollWheel = Input.GetAxis("Mouse ScrollWheel");
         // Wheel up gives a positive axis, which shrinks orthographicSize and zooms in, down to
         // a size of 1.
-        c.orthographicSize = Mathf.Max(c.orthographicSize - fzPostion * 15f, 1f);
+        c.orthographicSize = Mathf.Max(c.orthographicSize - fScrollWheel * 15f, 1f);
     }
 }

@@ -57,7 +57,7 @@ public class EndPoint : MonoBehaviour {
     {
         // Origin
         Player_OriginModel = _Player.transform.Find("Model(Origin)").GetComponent<SpriteRenderer>();
-        // Megenta
+        // Magenta
         Player_MagentaModel = _Player.transform.Find("Model(Magenta)").GetComponent<SpriteRenderer>();
         // Cyan
         Player_CyanModel = _Player.transform.Find("Model(Cyan)").GetComponent<SpriteRenderer>();

@@ -24,7 +24,7 @@ public static class GameInfo
         public int CurSuccessStage;
 
         // 설정
-        public string HanMode;
+        public string HandMode;
         public string Language;
         public string Sound;
 

@@ -105,7 +105,7 @@ public class PlayerState : MonoBehaviour
     }
 
     // 데미지: loses a life, then stays unhurt for a short time; the last life ends the stage.
-    public void TakeDamged()
+    public void TakeDamage()
     {
         if (fInvincible > 0 || iLife <= 0)
         {
@@ -127,7 +127,7 @@ public class PlayerState : MonoBehaviour
         CorrectEffect[_Index].Play();
     }
 
-    public void AddProtetion(int _Amount)
+    public void AddProtection(int _Amount)
     {
         fProtection += _Amount;
     }

@@ -102,13 +102,13 @@ public class SwimZone : MonoBehaviour
     transform.position = Player.transform.position;
 
     if (bRedWaterSwitch && PlayerS.bRedSwitch == false) {
-      PlayerS.TakeDamged ();
+      PlayerS.TakeDamage ();
     }
     if (bBlueWaterSwitch && PlayerS.bBlueSwitch == false) {
-      PlayerS.TakeDamged ();
+      PlayerS.TakeDamage ();
     }
     if (bYellowWaterSwitch && PlayerS.bYellowSwitch == false) {
-      PlayerS.TakeDamged ();
+      PlayerS.TakeDamage ();
     }
   }
 
@@ -125,7 +125,7 @@ public class SwimZone : MonoBehaviour
     if (PlayerS.bRedSwitch) 
     {
       PlayerS.CorrectColor (1);
-      PlayerS.AddProtetion(1);
+      PlayerS.AddProtection(1);
     }
   }
 
@@ -142,7 +142,7 @@ public class SwimZone : MonoBehaviour
     if (PlayerS.bBlueSwitch) 
     {
       PlayerS.CorrectColor (2);
-      PlayerS.AddProtetion(1);
+      PlayerS.AddProtection(1);
     }
   }
 
@@ -159,7 +159,7 @@ public class SwimZone : MonoBehaviour
     if (PlayerS.bYellowSwitch) 
     {
       PlayerS.CorrectColor (3);
-      PlayerS.AddProtetion(1);
+      PlayerS.AddProtection(1);
     }
   }
 }

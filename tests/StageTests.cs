@@ -225,7 +225,7 @@ public class StageTests : Scene
         PlayerState player = MakeStage();
         player.iLife = 1;
         Host.Step();
-        player.TakeDamged();
+        player.TakeDamage();
         Assert.True(ScoreManager.Call().isGameOver());
     }
 

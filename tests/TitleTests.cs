@@ -101,7 +101,7 @@ public class TitleTests : Scene
         GameInfo.SaveData data = GameInfo.savedata;
         Assert.Equal(1, data.FirstTutorial);
         Assert.Equal(1, data.CurSuccessStage);
-        Assert.Equal("LeftHand", data.HanMode);
+        Assert.Equal("LeftHand", data.HandMode);
         Assert.Equal("English", data.Language);
         Assert.Equal(new[] { 0, 1, 0, 0 }, data.Lock);
         Assert.Equal(7, data.Combo[2, 4]);
