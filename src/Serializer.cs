@@ -10,7 +10,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 public class Serializer
 {
 	/// <summary>
-	/// class > ishortstring
+	/// object > Base64 string
 	/// </summary>
 	public static string ObjectToStringSerialize(object obj)
 	{
@@ -38,13 +38,13 @@ public class Serializer
 		}
 	}
 	/// <summary>
-	/// ishortstring > class
+	/// Base64 string > object
 	/// </summary>
-	public static T Deserialize<T>(string xmlText)
+	public static T Deserialize<T>(string base64Text)
 	{
-		if (xmlText != null && xmlText != string.Empty)
+		if (base64Text != null && base64Text != string.Empty)
 		{   
-			byte[] dataBytes = System.Convert.FromBase64String(xmlText);
+			byte[] dataBytes = Convert.FromBase64String(base64Text);
 
 			using (MemoryStream memoryStream = new MemoryStream(dataBytes))
 			{
