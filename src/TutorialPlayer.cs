@@ -257,7 +257,7 @@ public class TutorialPlayer : MonoBehaviour
 		while (count < 3) {
 			sr.color = new Color (1, 1, 1, 0);
 			yield return new WaitForSeconds (0.2f);
-			sr.color = new Color (1, 1, 1, 1);
+			sr.color = Color.white;
 			yield return new WaitForSeconds (0.2f);
 			count++;
 		}
